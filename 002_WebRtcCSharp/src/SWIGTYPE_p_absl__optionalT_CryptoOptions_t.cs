@@ -1,0 +1,25 @@
+namespace WebRtcCSharp {
+
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Opaque pointer to a native optional CryptoOptions. No finalizer or Dispose, so native memory is
+/// never freed here.
+/// </summary>
+public class SWIGTYPE_p_absl__optionalT_CryptoOptions_t {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_absl__optionalT_CryptoOptions_t(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_absl__optionalT_CryptoOptions_t() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_absl__optionalT_CryptoOptions_t obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+}

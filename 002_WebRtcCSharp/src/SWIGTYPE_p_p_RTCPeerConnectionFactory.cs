@@ -1,0 +1,25 @@
+namespace WebRtcCSharp {
+
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Pointer-to-pointer passed to RTCPeerConnectionFactoryRef.swap. The wrapper owns nothing and
+/// frees nothing.
+/// </summary>
+public class SWIGTYPE_p_p_RTCPeerConnectionFactory {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_p_RTCPeerConnectionFactory(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_p_RTCPeerConnectionFactory() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_p_RTCPeerConnectionFactory obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+}
