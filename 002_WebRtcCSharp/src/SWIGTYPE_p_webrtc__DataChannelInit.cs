@@ -1,0 +1,24 @@
+namespace WebRtcCSharp {
+
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Opaque handle to a native DataChannelInit. It owns nothing and never frees native memory.
+/// </summary>
+public class SWIGTYPE_p_webrtc__DataChannelInit {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_webrtc__DataChannelInit(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_webrtc__DataChannelInit() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_webrtc__DataChannelInit obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+}
