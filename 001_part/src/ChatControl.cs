@@ -169,6 +169,7 @@ public class ChatControl : MonoBehaviour
 
                     GameObject Button = Instantiate(waitingCallPrefab, new Vector2(75 + 2.5f, 935-0), Quaternion.identity, waitingCallsParent);
                     Text t = Button.transform.Find("name_t").GetComponent<Text>();
+                    t.text = item["name_room"].Value;
                     Text text_n = Button.transform.Find("text_n").GetComponent<Text>();
 
 
