@@ -9,7 +9,7 @@ dotnet build stubs/Player/Player.csproj -nologo -v q >/dev/null
 # DataStore reads the proxy switch from the registry, as on Windows; a new machine has it off.
 csharp -e 'var k = @"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Internet Settings";
   if (Microsoft.Win32.Registry.GetValue(k, "ProxyEnable", null) == null) Microsoft.Win32.Registry.SetValue(k, "ProxyEnable", 0);'
-exec 3> >(exec dotnet stubs/ChatServer/bin/Debug/net10.0/ChatServer.dll "$@")
+exec 3> >(exec dotnet stubs/ChatServer/bin/Debug/net10.0/ChatServer.dll)
 server=$!
 # the program connects to the push server once, at its start
 for i in $(seq 100); do (exec 5<>/dev/tcp/127.0.0.1/6001) 2>/dev/null && break; sleep 0.1; done

@@ -13,7 +13,8 @@ using WebRtcCSharp;
 using Xunit;
 
 // The chat server stand-in as a child process (built by build.sh into its bin/Debug), the proxy
-// switched on in Mono's registry for the first DataStore access, and PlayerPrefs in a temp file.
+// switched on in Mono's registry for the first DataStore access (the polls to localhost pass it by),
+// and PlayerPrefs in a temp file.
 public sealed class OperatorFixture : IDisposable
 {
     public const int ProxyPort = 18888;
@@ -35,7 +36,7 @@ public sealed class OperatorFixture : IDisposable
         string project = Path.Combine(Root(), "stubs", "ChatServer"), dll = Path.Combine(project, "bin", "Debug", "net10.0", "ChatServer.dll");
         if (!File.Exists(dll))
             Process.Start("dotnet", "build \"" + project + "\" -nologo -v q").WaitForExit();
-        server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --proxy-port {ProxyPort}")
+        server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\"")
         { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
         server.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
         server.BeginOutputReadLine();
@@ -129,7 +130,8 @@ public class OperatorTests : IClassFixture<OperatorFixture>
 
     static void Frames(double seconds) => Until(() => false, seconds);
 
-    GameObject Find(string name) => canvas.transform.Find(name).gameObject;
+    // The chat panels lie inside InCallterm.
+    GameObject Find(string name) => (canvas.transform.Find(name) ?? canvas.transform.Find("InCallterm").Find(name)).gameObject;
 
     string[] Buttons() => Find("WaitingCalls").transform.Cast<Transform>().Select(b => b.Find("name_t").GetComponent<Text>().text).ToArray();
 
@@ -211,7 +213,7 @@ public class OperatorTests : IClassFixture<OperatorFixture>
         Waiting("video1 2");
         int mark = server.Lines;
         Assert.True(Host.Click("video1"));
-        Assert.True(Find("InCallterm").activeSelf && Find("InCallPanel").activeSelf);
+        Assert.True(Find("InCallPanel").activeInHierarchy);
         Assert.True(Until(() => PeerIs(PollingPeer.ConnectionState.Connecting)), "peer not connecting");
         var stream = CallField<PollingMediaStreamRef>("stream");
         Assert.True(stream.HasAudioTrack() && stream.HasVideoTrack());
@@ -223,7 +225,7 @@ public class OperatorTests : IClassFixture<OperatorFixture>
     {
         Waiting("text1 1", "call1 3");
         Assert.True(Host.Click("text1"));
-        Assert.True(Find("InMessagePanel").activeSelf);
+        Assert.True(Find("InMessagePanel").activeInHierarchy);
         Assert.False(Find("InCallPanel").activeSelf);
         Assert.True(Until(() => PeerIs(PollingPeer.ConnectionState.Connecting)));
         Assert.Null(CallField<PollingMediaStreamRef>("stream"));
@@ -234,7 +236,7 @@ public class OperatorTests : IClassFixture<OperatorFixture>
         server.Send("-call1");
         Assert.True(server.WaitLine(mark, "list {\"calls\":[]}"));
         Assert.True(Host.Click("call1"));
-        Assert.True(Find("GetHelp").activeSelf);
+        Assert.True(Find("GetHelp").activeInHierarchy);
         Assert.Null(CallField<PollingMediaStreamRef>("stream"));
         Assert.True(Until(() => server.ProgramOutput.Contains("Ошибка: \"unknown room call1\"")), "refusal not logged");
     }
@@ -242,14 +244,14 @@ public class OperatorTests : IClassFixture<OperatorFixture>
     [Fact]
     public void CloseShutsTheCallAndClearsMessagesOnlyFromTheMessagePanel()
     {
-        Waiting("video6 2", "text6 1");
+        Waiting("video6 2", "text6 1", "call6 3");
         var messages = Find("InMessagePanel").transform.Find("MessageList");
         new GameObject("message").transform.parent = messages;
 
         Host.Click("video6");
         Assert.True(Host.Click("Close"));
         Host.Frame();
-        Assert.False(Find("InCallterm").activeSelf);
+        Assert.False(Find("InCallterm").activeSelf || Find("InCallPanel").activeInHierarchy);
         Assert.Null(CallField<PollingPeerRef>("peer"));
         Assert.Equal(1, messages.childCount);
 
@@ -259,5 +261,9 @@ public class OperatorTests : IClassFixture<OperatorFixture>
         Assert.False(Find("InCallterm").activeSelf || Find("InMessagePanel").activeSelf);
         Assert.Null(CallField<PollingPeerRef>("peer"));
         Assert.Equal(0, messages.childCount);
+
+        Host.Click("call6");
+        Assert.True(Host.Click("Close"));
+        Assert.False(Find("GetHelp").activeInHierarchy);
     }
 }

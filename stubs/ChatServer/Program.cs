@@ -1,20 +1,10 @@
-// Small working replacement of the help-desk chat API (port 80), its push server (WebSocket, port 6001)
-// and the HTTP proxy (--proxy-port, default 8888; --proxy-login/--proxy-password ask for Basic auth).
+// Small working replacement of the help-desk chat API (port 80) and its push server (WebSocket, port 6001).
 // Waiting calls come from stdin: "<name_room> <type_chat>" adds, "-<name_room>" removes. Ends when stdin closes.
 using System.Net.WebSockets;
 using System.Text;
 using System.Text.Json;
 using Microsoft.AspNetCore.Http.Features;
 
-int proxyPort = 8888; string login = null, password = null;
-for (int i = 0; i + 1 < args.Length; i += 2)
-    switch (args[i])
-    {
-        case "--proxy-port": proxyPort = int.Parse(args[i + 1]); break;
-        case "--proxy-login": login = args[i + 1]; break;
-        case "--proxy-password": password = args[i + 1]; break;
-        default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
-    }
 var gate = new object();
 var waiting = new List<(string room, int type)>();
 var taken = new Dictionary<string, string>();
@@ -41,7 +31,7 @@ async Task Changed()
 
 var builder = WebApplication.CreateBuilder();
 builder.Logging.ClearProviders();
-builder.WebHost.UseUrls("http://localhost:80", "http://localhost:6001", $"http://localhost:{proxyPort}");
+builder.WebHost.UseUrls("http://localhost:80", "http://localhost:6001");
 var app = builder.Build();
 app.UseWebSockets();
 app.Run(async ctx =>
@@ -61,17 +51,6 @@ app.Run(async ctx =>
         lock (gate) sockets.Remove(ws);
         Console.WriteLine("push client left");
         return;
-    }
-    if (port == proxyPort)
-    {
-        if (!target.StartsWith("http://")) { res.StatusCode = 400; Console.WriteLine($"proxy 400 {target}"); return; }
-        if (login != null && req.Headers.ProxyAuthorization != "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(login + ":" + password)))
-        {
-            res.StatusCode = 407;
-            res.Headers.ProxyAuthenticate = "Basic realm=\"ChatServer\"";
-            Console.WriteLine($"proxy 407 {req.Method} {target}");
-            return;
-        }
     }
     var form = req.Method == "POST" && req.HasFormContentType ? await req.ReadFormAsync() : null;
     string answer = null; bool changed = false;
@@ -95,7 +74,7 @@ app.Run(async ctx =>
     if (changed) await Changed();
 });
 await app.StartAsync();
-Console.WriteLine($"ChatServer: api :80, push :6001, proxy :{proxyPort}" + (login != null ? " (login required)" : ""));
+Console.WriteLine("ChatServer: api :80, push :6001");
 string line;
 while ((line = await Task.Run(Console.ReadLine)) != null)
 {

@@ -34,11 +34,12 @@ public static class Player
         var list = Ui("WaitingCalls", canvas);
         var numcall = Ui("Text_numcall", canvas);
         var calCh = Ui("Panel_cal_ch", canvas);
-        var getHelp = Ui("GetHelp", canvas, false);
-        var inCallPanel = Ui("InCallPanel", canvas, false);
-        var inMessage = Ui("InMessagePanel", canvas, false);
-        var messages = Ui("MessageList", inMessage);
+        // The chat panels lie inside InCallterm: closing the chat hides them with it.
         var term = Ui("InCallterm", canvas, false);
+        var getHelp = Ui("GetHelp", term, false);
+        var inCallPanel = Ui("InCallPanel", term, false);
+        var inMessage = Ui("InMessagePanel", term, false);
+        var messages = Ui("MessageList", inMessage);
         var sound = new GameObject("audioCall");
         sound.transform.parent = canvas.transform;
 
