@@ -3,7 +3,6 @@
 using System.Net.WebSockets;
 using System.Text;
 using System.Text.Json;
-using Microsoft.AspNetCore.Http.Features;
 
 var gate = new object();
 var waiting = new List<(string room, int type)>();
@@ -38,7 +37,7 @@ app.Run(async ctx =>
 {
     var req = ctx.Request; var res = ctx.Response;
     var port = ctx.Connection.LocalPort;
-    var target = ctx.Features.Get<IHttpRequestFeature>().RawTarget;
+    var target = req.Path + req.QueryString;
     if (port == 6001)
     {
         if (!ctx.WebSockets.IsWebSocketRequest) { res.StatusCode = 400; return; }

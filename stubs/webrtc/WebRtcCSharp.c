@@ -390,7 +390,7 @@ EXPORT void IceServers_RemoveRange(IceServers *l, int i, int cnt) {
   memmove(l->items + i, l->items + i + cnt, (l->n - i - cnt) * sizeof(IceServer));
   l->n -= cnt;
 }
-EXPORT void IceServers_RemoveAt(IceServers *l, int i) { if (!bad_range(l, i, 1)) IceServers_RemoveRange(l, i, 1); }
+EXPORT void IceServers_RemoveAt(IceServers *l, int i) { IceServers_RemoveRange(l, i, 1); }
 EXPORT void *IceServers_Repeat(IceServer *x, int cnt) {
   NEED(x, "value", NULL);
   if (cnt < 0) { throw_range("count"); return NULL; }
@@ -810,7 +810,8 @@ EXPORT int PollingPeer_GetBufferedAmount(void *o, int i) {
   Peer *p = o;
   node *m;
   int n = 0;
-  for (m = p->out; m; m = m->next) if (i >= 0 && i < p->nch && m->ch == p->ch[i].id) n += m->n;
+  if (i < 0 || i >= p->nch) return 0;
+  for (m = p->out; m; m = m->next) if (m->ch == p->ch[i].id) n += m->n;
   return n;
 }
 /* Hands what was sent to the partner, each message under the partner's index of its channel. */
