@@ -6,9 +6,6 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build stubs/ChatServer/ChatServer.csproj -nologo -v q >/dev/null
 dotnet build stubs/Player/Player.csproj -nologo -v q >/dev/null
-# DataStore reads the proxy switch from the registry, as on Windows; a new machine has it off.
-csharp -e 'var k = @"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Internet Settings";
-  if (Microsoft.Win32.Registry.GetValue(k, "ProxyEnable", null) == null) Microsoft.Win32.Registry.SetValue(k, "ProxyEnable", 0);'
 exec 3> >(exec dotnet stubs/ChatServer/bin/Debug/net10.0/ChatServer.dll)
 server=$!
 # the program connects to the push server once, at its start

@@ -87,7 +87,8 @@ public sealed class OperatorFixture : IDisposable
     }
 
     // Mono saves registry changes on a timer, so a change just before the runner exits needs Flush.
-    static void Restore(string name, object old)
+    // A null value deletes the value.
+    public static void Restore(string name, object old)
     {
         using (var key = Registry.CurrentUser.OpenSubKey(Settings.Substring(Settings.IndexOf('\\') + 1), true))
         {
@@ -160,6 +161,16 @@ public class OperatorTests : IClassFixture<OperatorFixture>
         Assert.Equal(DataStore.LOCAL_ADRESS_SERVER, PlayerPrefs.GetString("adress_api"));
         Assert.True(DataStore.isRemember);
         Assert.Equal("http://localhost:" + OperatorFixture.ProxyPort, PlayerPrefs.GetString("adress_proxy"));
+
+        // Without the ProxyEnable value the proxy is off, and DataStore still starts.
+        OperatorFixture.Restore("ProxyEnable", null);
+        try
+        {
+            DataStore.isProxy = true;
+            typeof(DataStore).TypeInitializer.Invoke(null, null);
+            Assert.False(DataStore.isProxy);
+        }
+        finally { OperatorFixture.Restore("ProxyEnable", 1); }
     }
 
     [Fact]
@@ -170,10 +181,15 @@ public class OperatorTests : IClassFixture<OperatorFixture>
         Assert.Equal(new[] { "push1" }, Buttons());
     }
 
+    // Client connections to port 80 (0050) in state ESTABLISHED (01) on this machine.
+    static int ConnectionsToPort80() => new[] { "/proc/net/tcp", "/proc/net/tcp6" }.SelectMany(File.ReadLines)
+        .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Count(f => f[2].EndsWith(":0050") && f[3] == "01");
+
     [Fact]
     public void PollingPostsOperatorIdEvery2sOnlyWhileProxyIsOn()
     {
         Assert.True(Until(() => DataStore.isConnected));
+        int connections = ConnectionsToPort80();
         DataStore.isProxy = true;
         int mark = server.Lines;
         Frames(4.5);
@@ -181,6 +197,7 @@ public class OperatorTests : IClassFixture<OperatorFixture>
 
         DataStore.isProxy = false;
         Frames(0.5);
+        Assert.InRange(ConnectionsToPort80(), 0, connections);
         mark = server.Lines;
         Frames(2.5);
         Assert.DoesNotContain(server.LinesSince(mark), l => l.Contains("/Chat/zapros"));

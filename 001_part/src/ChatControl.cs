@@ -147,7 +147,7 @@ public class ChatControl : MonoBehaviour
             }
 
             //Удаление
-            for(int i = 0; i < idList.Count; i++)
+            for(int i = idList.Count - 1; i >= 0; i--)
             {
                 if (namesCall.IndexOf(idList[i]) == -1)
                 {
@@ -215,7 +215,7 @@ public class ChatControl : MonoBehaviour
         else
         {
             //Удаление
-            for (int i = 0; i < idList.Count; i++)
+            for (int i = idList.Count - 1; i >= 0; i--)
             {
                 Destroy(buttonList[idList.IndexOf(idList[i])]);
                 buttonList.RemoveAt(idList.IndexOf(idList[i]));
@@ -272,6 +272,7 @@ public class ChatControl : MonoBehaviour
             };
 
             // true makes disposing the client also dispose the handler.
+            httpClient.Dispose();
             httpClient = new HttpClient(httpClientHandler, true);
         }
 
@@ -282,8 +283,11 @@ public class ChatControl : MonoBehaviour
             content = new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(Convert.ToString(DataStore.id_operator)));
             form.Add(content, "id");
 
-        HttpResponseMessage response = await httpClient.PostAsync(url, form);
-        string text = await response.Content.ReadAsStringAsync();
+        string text;
+        using (httpClient)
+        using (form)
+        using (HttpResponseMessage response = await httpClient.PostAsync(url, form))
+            text = await response.Content.ReadAsStringAsync();
 
         JSONNode obj = JSON.Parse(text)["calls"];
         CallsList.Clear();
@@ -326,6 +330,7 @@ public class ChatControl : MonoBehaviour
                 UseDefaultCredentials = false,
             };
 
+            httpClient.Dispose();
             httpClient = new HttpClient(httpClientHandler, true);
         }
 
@@ -341,8 +346,11 @@ public class ChatControl : MonoBehaviour
         content = new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(Convert.ToString(DataStore.id_operator)));
         form.Add(content, "operator");
 
-        HttpResponseMessage response = await httpClient.PostAsync(url, form);
-        string text = await response.Content.ReadAsStringAsync();
+        string text;
+        using (httpClient)
+        using (form)
+        using (HttpResponseMessage response = await httpClient.PostAsync(url, form))
+            text = await response.Content.ReadAsStringAsync();
 
         JSONNode obj = JSON.Parse(text);
         if (obj["error"].AsInt != 0)

@@ -47,9 +47,9 @@ public static class DataStore
 
         RegistryKey Key = Registry.CurrentUser;
 
-        // Throws NullReferenceException if a registry key or the ProxyEnable value is missing.
-        if (Key.OpenSubKey("Software").OpenSubKey("Microsoft").OpenSubKey("Windows").OpenSubKey("CurrentVersion")
-            .OpenSubKey("Internet Settings").GetValue("ProxyEnable").ToString() == "1")
+        // A missing registry key or ProxyEnable value counts as no proxy.
+        if (Key.OpenSubKey("Software")?.OpenSubKey("Microsoft")?.OpenSubKey("Windows")?.OpenSubKey("CurrentVersion")
+            ?.OpenSubKey("Internet Settings")?.GetValue("ProxyEnable")?.ToString() == "1")
         {
             isProxy = true;
             if (!PlayerPrefs.HasKey("auth_proxy"))
