@@ -1,6 +1,6 @@
 /*
  * Stand-in for the native WebRtcCSharp library (libWebRtcCSharp.so), written for this project:
- * it exports every entry point that 002_WebRtcCSharp/src/WebRtcSwigPINVOKE.cs declares and
+ * it exports every entry point that WebRtcCSharp/src/WebRtcSwigPINVOKE.cs declares and
  * computes each result from its inputs. There is no network and no camera: peers meet inside
  * this process and video frames are generated. It is not the real library.
  *
