@@ -209,7 +209,7 @@ public class ChatControl : MonoBehaviour
             }
             // Height is 118 per child, so 3 buttons give 354. Destroy is deferred to the end of
             // the frame, so childCount can still count buttons removed this frame.
-            waitingCallsParent.GetComponent<RectTransform>().sizeDelta = new Vector2(0f, (110 + 8) * (float)waitingCallsParent.childCount);
+            waitingCallsParent.GetComponent<RectTransform>().sizeDelta = new Vector2(0f, (110 + 8) * waitingCallsParent.childCount);
 
         }
         else
@@ -257,8 +257,7 @@ public class ChatControl : MonoBehaviour
         if (PlayerPrefs.HasKey("adress_proxy"))
         {
             WebProxy proxy = new WebProxy();
-            Uri appoUri = new Uri(PlayerPrefs.GetString("adress_proxy"));
-            proxy.Address = appoUri;
+            proxy.Address = new Uri(PlayerPrefs.GetString("adress_proxy"));
             if (PlayerPrefs.HasKey("login_proxy") && PlayerPrefs.HasKey("password_proxy"))
             {
                 proxy.Credentials = new NetworkCredential(PlayerPrefs.GetString("login_proxy"), PlayerPrefs.GetString("password_proxy"));
@@ -316,8 +315,7 @@ public class ChatControl : MonoBehaviour
         if (PlayerPrefs.HasKey("adress_proxy"))
         {
             WebProxy proxy = new WebProxy();
-            Uri appoUri = new Uri(PlayerPrefs.GetString("adress_proxy"));
-            proxy.Address = appoUri;
+            proxy.Address = new Uri(PlayerPrefs.GetString("adress_proxy"));
             if (PlayerPrefs.HasKey("login_proxy") && PlayerPrefs.HasKey("password_proxy"))
             {
                 proxy.Credentials = new NetworkCredential(PlayerPrefs.GetString("login_proxy"), PlayerPrefs.GetString("password_proxy"));
